@@ -131,13 +131,11 @@ using UnityEngine;
 					}
 
 					
-			// Clear handling waits until tameSabar passes 2 seconds and then resets it to 0. The
-			// OnGUI panel, which needs more than 1.5 seconds, therefore shows before this block
-			// runs.
+			// Clear handling waits until tameSabar passes 2 seconds. The OnGUI panel, which needs
+			// more than 1.5 seconds, therefore shows before this block runs.
 			if (totalScored > 2 && en_disable == true && tameSabar > 2) {
 				objGame.SendMessage("GreenScore1");
 				canVax.SetActive(false);
-				tameSabar = 0 ;
 				en_disable = false;
 			}
 
@@ -145,8 +143,6 @@ using UnityEngine;
 				tameSabar += Time.deltaTime;
 			}
 			
-			// Because hits also raise totalNotScored, three balls can reach this branch in the
-			// same frame as the clear condition.
 			if (totalNotScored> 2 && en_disable == true) {
 				objGame.SendMessage("MenuFalse");
 				pauseObj.SetActive(false);
@@ -244,8 +240,7 @@ using UnityEngine;
 					score ++ ;
 					notScore ++ ;
 					totalScored ++ ;
-					// This flag routes the hit through the red-score branch in the next Update.
-					en_notScoring = true ;
+					en_score1 = true ;
 					en_scoring = false ;
 				}
 			} else if (score == 1) {
@@ -253,7 +248,7 @@ using UnityEngine;
 					score ++ ;
 					notScore ++ ;
 					totalScored ++ ;
-					en_notScoring = true ;
+					en_score2 = true ;
 					en_scoring = false ;
 
 				}
@@ -262,7 +257,7 @@ using UnityEngine;
 					score ++ ;
 					notScore ++ ;
 					totalScored ++ ;
-					en_notScoring = true ;
+					en_score3 = true ;
 					en_scoring = false ;
 
 				}
@@ -271,7 +266,7 @@ using UnityEngine;
 					score ++ ;
 					notScore ++ ;
 					totalScored ++ ;
-					en_notScoring = true ;
+					en_score4 = true ;
 					en_scoring = false ;
 
 				}
@@ -280,7 +275,7 @@ using UnityEngine;
 					score ++ ;
 					notScore ++ ;
 					totalScored ++ ;
-					en_notScoring = true ;
+					en_score5 = true ;
 					en_scoring = false ;
 				}
 			}

@@ -130,4 +130,23 @@ public class SceneTests : IDisposable {
 		Assert.DoesNotContain("LoadLevel", Run(scene, "frames 80", "click 650 490", "frames 1"));
 		Assert.Contains("LoadLevel Menu", Run(scene, "click 975 735", "frames 1"));
 	}
+
+	[Fact]
+	public void GoalChantestHitsMarkTheirSlotsAndTheClearPanelStays() {
+		Scene scene = new Scene("GoalChantest");
+		string hits = Run(scene, threeHits);
+		InOrder(hits, "objGame: GreenScore1", "objGame: GreenScore2", "objGame: GreenScore3");
+		Assert.DoesNotContain("RedScore", hits);
+		Assert.DoesNotContain("LevelClear", Run(scene, "frames 70"));
+		Run(scene, "frames 6");
+		for (int i = 0; i < 150; i++)
+			Assert.Contains("drew [LevelClear]", Run(scene, "frames 1"));
+	}
+
+	[Fact]
+	public void GoalChantestAMissBetweenHitsMarksItsOwnSlot() {
+		Scene scene = new Scene("GoalChantest");
+		string shots = Run(scene, "enter Ball", "frames 1", "send scoreEnable", "send trueStory", "frames 1", "enter Ball", "frames 100");
+		InOrder(shots, "objGame: GreenScore1", "objGame: RedScore2", "objGame: GreenScore3", "totalScored 2 totalNotScored 1 canVax on pauseObj on drew []");
+	}
 }
