@@ -16,7 +16,7 @@ public class Scene {
 	public readonly GameObject goal = new GameObject("goal");
 	public readonly GameObject canVax = new GameObject("canVax");
 	public readonly GameObject pauseObj = new GameObject("pauseObj");
-	public readonly dynamic goalScript;
+	readonly dynamic goalScript;
 
 	/// <summary>The goal scripts that the first argument can name.</summary>
 	public static readonly Dictionary<string, Func<GameObject, MonoBehaviour>> goalScripts = new Dictionary<string, Func<GameObject, MonoBehaviour>> {

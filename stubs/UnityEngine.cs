@@ -48,9 +48,12 @@ namespace UnityEngine {
 				if (!(component is MonoBehaviour))
 					continue;
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (method == null || method.GetParameters().Length > 1)
+				if (method == null)
 					continue;
-				object[] args = method.GetParameters().Length == 1 ? new object[] { value } : null;
+				ParameterInfo[] parameters = method.GetParameters();
+				if (parameters.Length > 1)
+					continue;
+				object[] args = parameters.Length == 1 ? new object[] { value } : null;
 				method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
 				received = true;
 			}
