@@ -22,10 +22,9 @@ using UnityEngine;
 				// The bounds compare raw eulerAngles, which run from 0 to 360. A starting yaw
 				// outside 120 to 230 stops the sweep.
 				if (this.transform.eulerAngles.y <= 230) {
-					float temp = transform.eulerAngles.y + Time.deltaTime*right;
-					Vector3 temp_Vec = transform.eulerAngles;
-					temp_Vec.y = temp;
-					transform.eulerAngles = temp_Vec;
+					Vector3 angles = transform.eulerAngles;
+					angles.y += Time.deltaTime*right;
+					transform.eulerAngles = angles;
 				
 					// The direction flips once the bound is reached or passed. At a speed of 30
 					// and a frame time of 0.02, each frame moves the camera 0.6 degrees.
@@ -39,10 +38,9 @@ using UnityEngine;
 			
 			if( en_left == true) {
 				if (this.transform.eulerAngles.y >= 120) {
-					float temp = transform.eulerAngles.y - Time.deltaTime*left;
-					Vector3 temp_Vec = transform.eulerAngles;
-					temp_Vec.y = temp;
-					transform.eulerAngles = temp_Vec;
+					Vector3 angles = transform.eulerAngles;
+					angles.y -= Time.deltaTime*left;
+					transform.eulerAngles = angles;
 
 					if (this.transform.eulerAngles.y <= 120) {
 						en_right = true ;
