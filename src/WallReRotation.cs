@@ -19,15 +19,13 @@ public class WallReRotation : MonoBehaviour {
 		// upright.
 		transform.LookAt(	ball	);
 		
-								int temp3 = 0;
-								Vector3 temp_Vec3 = transform.eulerAngles;
-								temp_Vec3.x = temp3;
-								transform.eulerAngles = temp_Vec3;
-					
-								temp3 = 0;
-								temp_Vec3 = transform.eulerAngles;
-								temp_Vec3.z = temp3;
-								transform.eulerAngles = temp_Vec3;
+		Vector3 angles = transform.eulerAngles;
+		angles.x = 0;
+		transform.eulerAngles = angles;
+
+		angles = transform.eulerAngles;
+		angles.z = 0;
+		transform.eulerAngles = angles;
 	}
 	
 	public virtual void  Main (){
