@@ -92,18 +92,18 @@ public class Scene {
 
 	/// <summary>Carries out one command line; false where it is not a command.</summary>
 	public bool Command(string line) {
-		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		float[] n = w.Skip(1).Select(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
-		bool numbers = !n.Any(float.IsNaN);
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		float[] values = words.Skip(1).Select(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+		bool numbers = !values.Any(float.IsNaN);
 		KeyCode key;
-		switch (w.Length > 0 ? w[0] : "") {
-			case "frames" when n.Length == 1 && numbers && n[0] >= 0 && n[0] % 1 == 0: Frames((int)n[0]); return true;
-			case "key" when w.Length == 2 && Enum.TryParse(w[1], out key) && Enum.IsDefined(key): Input.keysDown.Add(key); return true;
-			case "click" when n.Length == 2 && numbers: GUI.click = new Vector2(n[0], n[1]); return true;
-			case "enter" when w.Length == 2: Enter(w[1]); return true;
-			case "send" when w.Length == 2: goal.SendMessage(w[1]); return true;
-			case "ball" when n.Length == 3 && numbers: ball.transform.position = new Vector3(n[0], n[1], n[2]); return true;
-			case "screen" when n.Length == 2 && numbers: Screen.width = (int)n[0]; Screen.height = (int)n[1]; return true;
+		switch (words.Length > 0 ? words[0] : "") {
+			case "frames" when values.Length == 1 && numbers && values[0] >= 0 && values[0] % 1 == 0: Frames((int)values[0]); return true;
+			case "key" when words.Length == 2 && Enum.TryParse(words[1], out key) && Enum.IsDefined(key): Input.keysDown.Add(key); return true;
+			case "click" when values.Length == 2 && numbers: GUI.click = new Vector2(values[0], values[1]); return true;
+			case "enter" when words.Length == 2: Enter(words[1]); return true;
+			case "send" when words.Length == 2: goal.SendMessage(words[1]); return true;
+			case "ball" when values.Length == 3 && numbers: ball.transform.position = new Vector3(values[0], values[1], values[2]); return true;
+			case "screen" when values.Length == 2 && numbers: Screen.width = (int)values[0]; Screen.height = (int)values[1]; return true;
 			default: return false;
 		}
 	}
